@@ -150,9 +150,9 @@ public class CrossGameBanner : MonoBehaviour {
     private bool IsLastAnimImage(){
         bool Result = false;
         if (!BannerAdsFileRec.ShowedStoreFileRec.AnimNeedPlayBack){
-            if (AnimationFrameIndex>=(BannerAdsFileRec.ShowedStoreFileRec.TotalQtyFrames-1)){Result= true;}
+            if (AnimationFrameIndex>=BannerAdsFileRec.ShowedStoreFileRec.TotalQtyFrames){Result= true;}
         }else {
-            if (AnimationFrameIndex<=0 && IsPlayingBackAnim){Result= true;}
+            if (AnimationFrameIndex<0 && IsPlayingBackAnim){Result= true;}
         }
 
         return Result;
