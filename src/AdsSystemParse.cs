@@ -13,8 +13,8 @@ public class AdsSystemParse {
     public Dictionary<string, string[]> Places = new Dictionary<string, string[]>();
 
     /// <summary>
-    /// A download that fails is logged and keeps the table; when asked, the next scene is loaded
-    /// after it, loaded or not.
+    /// A download that fails is logged and keeps the table; when IsNeedLoadNextScene is true,
+    /// OnNeedLoadNextScene is raised after it either way.
     /// </summary>
     public void InitParseData(bool IsNeedLoadNextScene){
         try {
