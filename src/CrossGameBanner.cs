@@ -30,8 +30,8 @@ public class CrossGameBanner : MonoBehaviour {
     }
     void OnDestroy(){
         StopAllCoroutines();            
-        // Clears every DOTween tween in the application, not only this banner's.
-        DOTween.Clear();
+        // Kills only this banner's tweens; other objects' tweens keep running.
+        DOTween.Kill(transform);
     }
 
     // Update is called once per frame

@@ -8,7 +8,7 @@ namespace DG.Tweening
     {
         public static void Init(bool recycleAllByDefault, LogBehaviour logBehaviour) { }
 
-        // Would kill every tween; there are none.
-        public static void Clear() { }
+        // Would kill the tweens with that target or id; there are none.
+        public static int Kill(object targetOrId, bool complete = false) { return 0; }
     }
 }
