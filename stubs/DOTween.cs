@@ -9,6 +9,6 @@ namespace DG.Tweening
         public static void Init(bool recycleAllByDefault, LogBehaviour logBehaviour) { }
 
         // Would kill the tweens with that target or id; there are none.
-        public static int Kill(object targetOrId, bool complete = false) { return 0; }
+        public static void Kill(object targetOrId) { }
     }
 }
