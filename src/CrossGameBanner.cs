@@ -44,7 +44,7 @@ public class CrossGameBanner : MonoBehaviour {
                 AnimationTimer += Time.deltaTime;
                 // Each step resets AnimationTimer, so a zero limit advances one state per frame.
                 if (AnimationTimer>=LimitAnimationTimer){
-                    SeNextAnimationStep();
+                    SetNextAnimationStep();
                 }
             }
         }
@@ -176,7 +176,7 @@ public class CrossGameBanner : MonoBehaviour {
     /// <summary>
     /// Runs when the current state's time is up and picks the next state from the record's timings.
     /// </summary>
-    private void SeNextAnimationStep(){
+    private void SetNextAnimationStep(){
         if (BannerAdsFileRec.ShowedStoreFileRec==null){ return; }
 
         switch (AnimationState)
