@@ -13,17 +13,17 @@ public class GameSparksController : MonoBehaviour {
 
     public GameSparksSettings settings;
 
-    private bool RunnignGameSpark;
+    private bool RunningGameSpark;
 
     // Use this for initialization
     void Start () {
-        RunnignGameSpark = false;
+        RunningGameSpark = false;
     }
     
     // Update is called once per frame
     void Update () {
-        if (!RunnignGameSpark){
-            RunnignGameSpark = true;
+        if (!RunningGameSpark){
+            RunningGameSpark = true;
             StartCoroutine(StartLoadAds());
         }
     }
