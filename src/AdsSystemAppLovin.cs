@@ -17,11 +17,11 @@ public class AdsSystemAppLovin {
         AppLovin.PreloadInterstitial();
     }
 
-    public void AppLovingLoaded(){ IsInterstitialReady = true; }
+    public void AppLovinLoaded(){ IsInterstitialReady = true; }
 
-    public void AppLovingFailed(){ IsInterstitialReady = false; }
+    public void AppLovinFailed(){ IsInterstitialReady = false; }
 
-    public void AppLovingDismissed(){ AppLovin.PreloadInterstitial(); }
+    public void AppLovinDismissed(){ AppLovin.PreloadInterstitial(); }
 
     /// <summary>
     /// False when no ad is ready.

@@ -21,13 +21,13 @@ public class AppLovinController : MonoBehaviour {
         if (ev.Contains("DISPLAYEDINTER")) {
         } else if (ev.Contains("HIDDENINTER")) {
             // An ad was hidden, either by the user closing it or your code calling AppLovin.HideInterstitial.
-            if (AdsAppLovin != null) { AdsAppLovin.AppLovingDismissed(); }
+            if (AdsAppLovin != null) { AdsAppLovin.AppLovinDismissed(); }
         } else if (ev.Contains("LOADEDINTER")) {
             // An ad was successfully loaded in the background.
-            if (AdsAppLovin != null) { AdsAppLovin.AppLovingLoaded(); }
+            if (AdsAppLovin != null) { AdsAppLovin.AppLovinLoaded(); }
         } else if (string.Equals(ev, "LOADINTERFAILED")) {
             // An ad request failed to load.
-            if (AdsAppLovin != null) { AdsAppLovin.AppLovingFailed(); }
+            if (AdsAppLovin != null) { AdsAppLovin.AppLovinFailed(); }
         }
     }
 }
